@@ -23,6 +23,11 @@ public class MicControlC : MonoBehaviour
 
 
 
+    void Awake()
+    {
+        Instance = this;
+    }
+
     // Use this for initialization
     void Start()
     {

@@ -3021,6 +3021,21 @@ public class RoomManager : MonoBehaviour, IGameManager
 
     }
 
+    /// <summary>
+    /// Shows the in-house banners one at a time in turn: Baner1, Baner2, Baner3, then Baner1 again.
+    /// </summary>
+    void Baners()
+    {
+        adsUnity.Banneri++;
+        if (adsUnity.Banneri > 3)
+        {
+            adsUnity.Banneri = 1;
+        }
+        Baner1.SetActive(adsUnity.Banneri == 1);
+        Baner2.SetActive(adsUnity.Banneri == 2);
+        Baner3.SetActive(adsUnity.Banneri == 3);
+    }
+
 
     IEnumerator SminkanjeGo(float Vremence)
     {

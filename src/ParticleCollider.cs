@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ParticleCollider : MonoBehaviour
+{
+    public static bool _ParticleCollider;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class triggerArrow : MonoBehaviour
+{
+    public static bool noZvuk;
+}

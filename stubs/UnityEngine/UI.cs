@@ -1,0 +1,68 @@
+// Stand-in for the Unity engine's UI and audio mixer (UnityEngine.UI, UnityEngine.Audio), with only
+// the members the game's scripts call. The two empty namespaces are named by `using` lines only.
+namespace UnityEngine.UI
+{
+    public class Text : Behaviour
+    {
+        public string text = "";
+    }
+
+    public class Image : Behaviour
+    {
+        float _fillAmount = 1;
+        public Sprite sprite;
+
+        public float fillAmount { get { return _fillAmount; } set { _fillAmount = Mathf.Clamp01(value); } }
+    }
+
+    public class Button : Behaviour
+    {
+        public bool interactable = true;
+    }
+
+    public class Toggle : Behaviour
+    {
+        public bool isOn;
+    }
+
+    public class Slider : Behaviour
+    {
+        float _value, _maxValue = 1;
+        public float minValue;
+
+        public float maxValue
+        {
+            get { return _maxValue; }
+            set { _maxValue = value; this.value = _value; }
+        }
+
+        /// <summary>Kept between minValue and maxValue, as in Unity.</summary>
+        public float value
+        {
+            get { return _value; }
+            set { _value = Mathf.Clamp(value, minValue, Mathf.Max(minValue, _maxValue)); }
+        }
+    }
+}
+
+namespace UnityEngine.Audio
+{
+    public class AudioMixer : Object
+    {
+        readonly System.Collections.Generic.Dictionary<string, float> _values = new System.Collections.Generic.Dictionary<string, float>();
+
+        /// <summary>Sets an exposed parameter (dB for a volume) and logs it.</summary>
+        public bool SetFloat(string name, float value)
+        {
+            _values[name] = value;
+            Engine.Out.WriteLine("Mixer: " + name + " = " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            return true;
+        }
+
+        public bool GetFloat(string name, out float value) { return _values.TryGetValue(name, out value); }
+    }
+}
+
+namespace UnityEngine.SceneManagement { }
+
+namespace UnityEngine.Purchasing { }
