@@ -30,14 +30,6 @@ public static class Scenes
         Engine.RegisterScene(11, BuildMiniGameSplash);
         Engine.RegisterScene(12, BuildMiniGame);
 
-        RuntimeAnimatorController character = new RuntimeAnimatorController();
-        // Idle moves on to the listening pose, where MikControl starts recording.
-        character.AddTransition("Idle", 2f, "Normalan3 0");
-        character.AddTransition("Normalan3 0", 6f, "Idle");
-        foreach (string oneShot in new[] { "UdaracGlava", "UdaracNogaLeva", "UdaracNogaDesna", "Rep", "udarac stomak", "udarac stomak 2", "mazenje", "mazenje3", "2_2_brani_se", "5_21_kad_se_udari_na_levo_N", "PricaZavrsno", "ulaz", "lvl", "smehpartikal", "Jede" })
-            character.AddTransition(oneShot, 1.5f, "Idle");
-        Engine.RegisterAsset("Character 2", character);
-        Engine.RegisterAsset("Tutorial", new RuntimeAnimatorController());
         Engine.RegisterAsset("Trans", new Material(Shader.Find("Standard")));
         Engine.RegisterAsset("Haloween", new Material(Shader.Find("Standard")));
     }
@@ -80,7 +72,6 @@ public static class Scenes
 
     static void BuildMiniGame()
     {
-        Time.timeScale = 1;
         GameObject panel = Obj("PanelGlavni");
         Add<MainManager1>(panel).gameOverPanel = Obj("GameOverPanel", panel, false);
         GameObject character = Obj("Character");
@@ -164,7 +155,7 @@ public static class Scenes
         CharacterSoundPlayer voice = Add<CharacterSoundPlayer>(pet);
         voice._audioSrc = Add<AudioSource>(pet);
         voice.Anim_1 = Clip("Hii");
-        ((RuntimeAnimatorController)Resources.Load("Character 2")).AddBehaviour("ulaz", new PlayHii { tmp = pet });
+        Controllers(pet);
         room.headCollider = Tappable("HeadTouch", pet);
         Add<HeadTouch>(room.headCollider);
         GameObject hand = Tappable("HandTouch", pet);
@@ -306,6 +297,22 @@ public static class Scenes
         room.CharacterHellowen = halloween;
 
         Blanks();
+    }
+
+    // The pet's two animator controllers; PlayHii greets on "ulaz".
+    static void Controllers(GameObject pet)
+    {
+        RuntimeAnimatorController character = new RuntimeAnimatorController();
+        // Idle moves on to the listening pose, where MikControl starts recording.
+        character.AddTransition("Idle", 2f, "Normalan3 0");
+        character.AddTransition("Normalan3 0", 6f, "Idle");
+        foreach (string oneShot in new[] { "UdaracGlava", "UdaracNogaLeva", "UdaracNogaDesna", "Rep", "udarac stomak", "udarac stomak 2", "mazenje", "mazenje3", "2_2_brani_se", "5_21_kad_se_udari_na_levo_N", "PricaZavrsno", "ulaz", "lvl", "smehpartikal" })
+            character.AddTransition(oneShot, 1.5f, "Idle");
+        Engine.RegisterAsset("Character 2", character);
+        RuntimeAnimatorController tutorial = new RuntimeAnimatorController();
+        Engine.RegisterAsset("Tutorial", tutorial);
+        foreach (RuntimeAnimatorController controller in new[] { tutorial, character })
+            controller.AddBehaviour("ulaz", new PlayHii { tmp = pet });
     }
 
     static InstantiateItems Container(string name, GameObject room, string idPrefix, int count)

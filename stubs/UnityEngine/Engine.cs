@@ -274,10 +274,12 @@ namespace UnityEngine
             return live;
         }
 
+        // Update, LateUpdate and FixedUpdate wait for Start; the other messages do not.
         static void SendToAll(string message, params object[] args)
         {
+            bool afterStart = message.EndsWith("Update");
             foreach (MonoBehaviour mb in LiveScripts())
-                if (mb.live) Send(mb, message, args);
+                if (mb.live && (mb.started || !afterStart)) Send(mb, message, args);
         }
 
         // ---- coroutines ----
