@@ -139,7 +139,7 @@ public class ArrangementManager : MonoBehaviour, IGameManager
 	/// </summary>
 	public void watchtounlock()
 	{
-		if(SpecialClothes.instance.DalJeSpecial == 1)
+		if(SpecialClothes.instance.ChangeSpecialBuyNow)
 		{
 			if (adsUnity.IMA_rewardVideo == true)
 			{

@@ -119,6 +119,8 @@ public class InstantiateItems : MonoBehaviour
 
         Item item = _items[_current];
         ArrangementManager arrangement = Managers.Arrangement;
+        // A buy-now offer belongs to the item it was opened for.
+        arrangement.BuyNowPanel.SetActive(false);
         arrangement.arrangementPanel.SetActive(true);
         arrangement.SetDisplayText(item.Title, item.Price, item.LevelUnlock);
 
@@ -142,7 +144,7 @@ public class InstantiateItems : MonoBehaviour
         {
             arrangement.BuyNowButton.SetActive(true);
             arrangement.levelUnlockDisplay.SetActive(true);
-            arrangement.watchToUnlock.SetActive(true);
+            arrangement.watchToUnlock.SetActive(false);
             arrangement.buyButton.SetActive(false);
             arrangement.selectButton.SetActive(false);
         }

@@ -196,7 +196,7 @@ public class LevelManager : MonoBehaviour, IGameManager
 
     /// <summary>
     /// Sets up the next threshold and pays coins. level itself is raised later, in OpenCanvas,
-    /// after about 2 seconds, so every _levels[level] here still refers to the next level's entry.
+    /// after about 2 seconds, so _levels[level] here is the entry of the level being reached.
     /// </summary>
     private void levelUP()
     {          
@@ -209,7 +209,12 @@ public class LevelManager : MonoBehaviour, IGameManager
         StartCoroutine("Stop");
             _destroyOnExit = new List<GameObject>();   
             StartCoroutine("Stop");
-            _xpToLevelUp = _levels[level].Xp;
+            // The next threshold is the entry after the one just reached, as Startup reads it
+            // after a restart; at the cap it stays as it is.
+            if (level + 1 < _maxLevel - 1)
+            {
+                _xpToLevelUp = _levels[level + 1].Xp;
+            }
 
             PlayerPrefs.SetFloat("xpToLevelUp", _xpToLevelUp);
             xpSlid.maxValue = _xpToLevelUp;

@@ -93,13 +93,12 @@ public class SpecialClothes : MonoBehaviour
 
 
     /// <summary>
-    /// Loads ownership flags, keyed by list index as a string ("0", "1", ...). The loop stops at
-    /// Count - 1, so the last entry keeps the Kupljeno value set in the inspector. A missing key
+    /// Loads ownership flags, keyed by list index as a string ("0", "1", ...). A missing key
     /// reads as 0.
     /// </summary>
     public void CheckBuyed()
     {
-        for (int a = 0; a < SpecialList.Count - 1; ++a)
+        for (int a = 0; a < SpecialList.Count; ++a)
         {
 
 

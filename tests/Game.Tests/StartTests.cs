@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 
 public class StartTests
@@ -13,8 +14,27 @@ public class StartTests
             Assert.True(Managers.Room.SkipButton.activeSelf);
             w.Run("press GameManagers Skip");
             Assert.True(Managers.Room.livingRoom.activeInHierarchy);
-            Assert.True(UnityEngine.PlayerPrefs.HasKey("firstLaunch"));
+            Assert.True(PlayerPrefs.HasKey("firstLaunch"));
             Assert.Equal(50, Managers.Player.play.value);
+        }
+    }
+
+    [Fact]
+    public void RestartResumesRoomCoinsLevelAndNeeds()
+    {
+        using (World w = new World())
+        {
+            for (int i = 0; i < 20; i++) w.Run("tap HeadTouch");
+            w.Wait(3);
+            w.Do("press GameManagers ExitLevelUpSplash", "press GameManagers goToKitchen");
+            Assert.Equal(2, Managers.Level.level);
+            w.Restart();
+            Assert.True(Managers.Room.Kitchen.activeInHierarchy);
+            Assert.False(Managers.Room.livingRoom.activeInHierarchy);
+            Assert.Equal(100, Managers.Coin.value);
+            Assert.Equal(2, Managers.Level.level);
+            Assert.Equal(70, Managers.Player.play.value);
+            Assert.Equal(50, Managers.Player.eat.value);
         }
     }
 }

@@ -18,27 +18,29 @@ public class World : IDisposable
     public readonly string PrefsFile = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
     public readonly StringWriter Log = new StringWriter();
 
-    public World(bool skipTutorial = true)
+    /// <param name="setup">Runs before the splash loads, as a new process's state (statics, prefs).</param>
+    public World(bool skipTutorial = true, Action setup = null)
     {
-        Start();
+        Start(setup);
         if (skipTutorial) Run("press GameManagers Skip");
     }
 
-    void Start()
+    void Start(Action setup = null)
     {
         FreshStatics();
         Engine.Reset();
         Engine.Out = Log;
         Engine.PlayerPrefsPath = PrefsFile;
+        if (setup != null) setup();
         Scenes.Register();
         Engine.LoadScene(0);
         Engine.Run(2f);
     }
 
-    public void Restart()
+    public void Restart(Action setup = null)
     {
         Run("quit");
-        Start();
+        Start(setup);
     }
 
     public void Run(string command)
@@ -58,6 +60,12 @@ public class World : IDisposable
     public void Wait(float seconds) { Engine.Run(seconds); }
 
     public GameObject Find(string name) { return Engine.FindAny(name); }
+
+    /// <summary>Whether the named object is shown (active in the hierarchy).</summary>
+    public bool Shown(string name) { GameObject go = Find(name); return go != null && go.activeInHierarchy; }
+
+    /// <summary>Runs each command in turn.</summary>
+    public void Do(params string[] commands) { foreach (string c in commands) Run(c); }
 
     /// <summary>What the game logged since the last call.</summary>
     public string TakeLog()
