@@ -99,7 +99,6 @@ namespace UnityEngine
     {
         internal float[] data = new float[44100];
         public int frequency { get; internal set; } = 44100;
-        public int samples { get { return data.Length; } }
         public float length { get { return (float)data.Length / frequency; } }
     }
 
@@ -206,7 +205,6 @@ namespace UnityEngine
         public Material(Shader shader) { name = shader == null ? "Material" : shader.name; }
 
         public void SetTextureOffset(string propertyName, Vector2 offset) { _offsets[propertyName] = offset; }
-        public Vector2 GetTextureOffset(string propertyName) { return _offsets.TryGetValue(propertyName, out Vector2 v) ? v : Vector2.zero; }
 
         public void CopyPropertiesFromMaterial(Material other)
         {

@@ -49,17 +49,12 @@ namespace UnityEngine.Audio
 {
     public class AudioMixer : Object
     {
-        readonly System.Collections.Generic.Dictionary<string, float> _values = new System.Collections.Generic.Dictionary<string, float>();
-
-        /// <summary>Sets an exposed parameter (dB for a volume) and logs it.</summary>
+        /// <summary>Sets an exposed parameter (dB for a volume): the mix is logged.</summary>
         public bool SetFloat(string name, float value)
         {
-            _values[name] = value;
             Engine.Out.WriteLine("Mixer: " + name + " = " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
             return true;
         }
-
-        public bool GetFloat(string name, out float value) { return _values.TryGetValue(name, out value); }
     }
 }
 
