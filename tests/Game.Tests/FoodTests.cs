@@ -21,11 +21,15 @@ public class FoodTests
             Assert.Equal("apple:1", PlayerPrefs.GetString("inventory"));
             w.Do("key Escape", "wait 1");
             Assert.True(Managers.Room.Kitchen.activeInHierarchy);
-            w.Do("drag apple 0 1", "touch apple EatFood");
+            Transform eyes = w.Find("Eyes").GetComponent<Rotateaj>().lookingObj;
+            w.Run("drag apple 0 1");
+            Assert.True(DragFood.vucemHranu);
+            Assert.NotEqual(Quaternion.identity, eyes.rotation);
+            w.Run("touch apple EatFood");
             Assert.Equal(70, Managers.Player.eat.value);
             Assert.Equal("", PlayerPrefs.GetString("inventory"));
             w.Wait(1);
-            Assert.Null(w.Find("apple(Clone)"));
+            Assert.Equal(0, w.Find("Hrana1").transform.childCount);
         }
     }
 
