@@ -44,7 +44,6 @@ namespace UnityEngine
         internal static double now;
         internal static int frame;
         static double fixedTime;
-        internal static bool fixedStep;
         static int building;
         static int? sceneToLoad;
         static AsyncOperation loading;
@@ -421,7 +420,6 @@ namespace UnityEngine
 
         static void FixedStep()
         {
-            fixedStep = true;
             SendToAll("FixedUpdate");
             foreach (GameObject go in objects.ToArray())
             {
@@ -430,7 +428,6 @@ namespace UnityEngine
             }
             DetectContacts();
             ResumeCoroutines(true);
-            fixedStep = false;
         }
 
         static void MouseMessages()
