@@ -564,6 +564,8 @@ public class RoomManager : MonoBehaviour, IGameManager
             ShowLoading.SetActive(false);
         }
 
+        TutorijalKorak = PlayerPrefs.GetInt("TutKorak");
+
         // The first room is loaded 0.1 s after startup rather than immediately. This leaves a
         // frame for the other managers, such as Managers.Player.anim, to be ready.
         StartCoroutine(LoadLastRoom1(0.1f));

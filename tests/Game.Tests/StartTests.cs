@@ -20,6 +20,18 @@ public class StartTests
     }
 
     [Fact]
+    public void TheTutorialResumesAtItsSavedStep()
+    {
+        using (World w = new World(skipTutorial: false))
+        {
+            w.Do("press GameManagers Korak1", "press GameManagers Korak2");
+            w.Restart();
+            Assert.True(Managers.Room.WC.activeInHierarchy);
+            Assert.Equal(2, PlayerPrefs.GetInt("TutKorak"));
+        }
+    }
+
+    [Fact]
     public void RestartResumesRoomCoinsLevelAndNeeds()
     {
         using (World w = new World())
