@@ -18,6 +18,9 @@ public abstract class Need : MonoBehaviour
     // PlayerPrefs key of this need.
     protected abstract string Key { get; }
 
+    // This need's panel among RoomManager's four; its child 0 holds the number.
+    protected abstract GameObject Percentage { get; }
+
     public float value
     {
         get { return _value; }
@@ -34,7 +37,7 @@ public abstract class Need : MonoBehaviour
     public void Load()
     {
         _value = PlayerPrefs.GetFloat(Key, 100);
-        slid.value = _value;
+        ShowValue();
     }
 
     protected virtual void Update()
@@ -66,7 +69,7 @@ public abstract class Need : MonoBehaviour
             if (CanFall())
             {
                 value = Mathf.Clamp(value - 1, 0, 100);
-                slid.value = value;
+                ShowValue();
             }
         }
 
@@ -80,7 +83,14 @@ public abstract class Need : MonoBehaviour
     {
         float old = value;
         value = Mathf.Clamp(value + amount, 0, 100);
-        slid.value = value;
+        ShowValue();
         Managers.Level.addXp(value - old);
+    }
+
+    // The slider and the panel's number follow the value.
+    void ShowValue()
+    {
+        slid.value = value;
+        Percentage.transform.GetChild(0).gameObject.GetComponent<Text>().text = ((int)value).ToString();
     }
 }

@@ -15,6 +15,11 @@ public class SleepNeed : Need
         get { return "sleep"; }
     }
 
+    protected override GameObject Percentage
+    {
+        get { return Managers.Room.sleepPercentage; }
+    }
+
     protected override void Update()
     {
         IncDecSleepValue();

@@ -13,6 +13,11 @@ public class WcNeed : Need
         get { return "wc"; }
     }
 
+    protected override GameObject Percentage
+    {
+        get { return Managers.Room.wcPercentage; }
+    }
+
     protected override void Update()
     {
         base.Update();

@@ -19,6 +19,22 @@ public class NeedsTests
     }
 
     [Fact]
+    public void ThePanelsShowTheNeedsValuesAfterARestartToo()
+    {
+        using (World w = new World())
+        {
+            w.Wait(60);
+            RoomManager r = Managers.Room;
+            foreach (GameObject panel in new[] { r.playPercentage, r.eatPercentage, r.wcPercentage, r.sleepPercentage })
+                Assert.Equal("44", panel.transform.GetChild(0).GetComponent<UnityEngine.UI.Text>().text);
+            w.Run("tap HeadTouch");
+            Assert.Equal("45", r.playPercentage.transform.GetChild(0).GetComponent<UnityEngine.UI.Text>().text);
+            w.Restart();
+            Assert.Equal("45", Managers.Room.playPercentage.transform.GetChild(0).GetComponent<UnityEngine.UI.Text>().text);
+        }
+    }
+
+    [Fact]
     public void ANeedStopsFallingAtZero()
     {
         using (World w = new World())
