@@ -81,7 +81,6 @@ public static class Program
             case "toggle":
                 Need(w, 3);
                 Find(w[1]).GetComponent<Toggle>().isOn = w[2] == "on";
-                if (w.Length > 3) Press(Find(Scenes.ToggleTargets[w[1]]), w[3], null);
                 Engine.Step();
                 break;
             case "touch":
@@ -127,7 +126,7 @@ public static class Program
                 Application.Quit();
                 break;
             default:
-                throw new HostError("commands: tap NAME, drag NAME X Y, press NAME Method [arg], toggle NAME on|off [Method], touch NAME OTHER, key Escape, wait SECONDS, load N, ads on|off, mic FILE.wav, focus on|off, show, quit");
+                throw new HostError("commands: tap NAME, drag NAME X Y, press NAME Method [arg], toggle NAME on|off, touch NAME OTHER, key Escape, wait SECONDS, load N, ads on|off, mic FILE.wav, focus on|off, show, quit");
         }
     }
 

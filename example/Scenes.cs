@@ -14,13 +14,6 @@ using UnityEngine.UI;
 /// </summary>
 public static class Scenes
 {
-    /// <summary>The toggles' change handlers, as the scene wires them: toggle name to its target.</summary>
-    public static readonly Dictionary<string, string> ToggleTargets = new Dictionary<string, string>
-    {
-        { "Prekidac", "lamp" }, { "SoundToggle", "GameManagers" }, { "MicToggle", "MikControl" },
-        { "PushToggle", "GameManagers" }, { "FloatToggle", "GameManagers" }
-    };
-
     public static readonly string[] Foods = { "apple", "bread", "pizza", "milk", "juice" };
 
     public static void Register()
@@ -183,6 +176,7 @@ public static class Scenes
         Add<AudioSource>(lamp).clip = Clip("Klik");
         LightToggle lightToggle = Add<LightToggle>(lamp);
         Toggle prekidac = Add<Toggle>(Obj("Prekidac", room.BedRoom));
+        prekidac.onValueChanged = delegate { lightToggle.Toggle1(); };
         lightToggle.Prekidac = room.PrekidacSpavaca = prekidac;
         arrangement.Prekidac = prekidac.gameObject;
         GameObject lampa = Obj("lampa", room.BedRoom);
@@ -285,9 +279,13 @@ public static class Scenes
         MikControl mikControl = Add<MikControl>(mic);
         mikControl.aud = mic.GetComponent<AudioSource>();
         mikControl.Mikrofon = Add<Toggle>(Obj("MicToggle"));
+        mikControl.Mikrofon.onValueChanged = delegate { mikControl.ToogleSound(); };
         micC.isSoundOn = Add<Toggle>(Obj("SoundToggle"));
+        micC.isSoundOn.onValueChanged = delegate { micC.ToogleSound(); };
         room._PushNotif = Add<Toggle>(Obj("PushToggle"));
+        room._PushNotif.onValueChanged = delegate { room.TogglePushNotif(); };
         room._FloatNotif = Add<Toggle>(Obj("FloatToggle"));
+        room._FloatNotif.onValueChanged = delegate { room.ToggleFloatNotif(); };
         Add<AudioVisualizer>(mic);
         Add<lobanja>(Tappable("lobanja", room.livingRoom));
         Add<tikva>(Tappable("tikva", room.livingRoom));

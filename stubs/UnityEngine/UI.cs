@@ -22,7 +22,22 @@ namespace UnityEngine.UI
 
     public class Toggle : Behaviour
     {
-        public bool isOn;
+        bool _isOn;
+
+        /// <summary>The change handler the scene wires; it gets the new value.</summary>
+        public System.Action<bool> onValueChanged;
+
+        /// <summary>Setting it runs the change handler when the value changes, as in Unity.</summary>
+        public bool isOn
+        {
+            get { return _isOn; }
+            set
+            {
+                if (_isOn == value) return;
+                _isOn = value;
+                if (onValueChanged != null) onValueChanged(value);
+            }
+        }
     }
 
     public class Slider : Behaviour

@@ -44,12 +44,16 @@ public class ExtrasTests
             w.Do("press GameManagers OpenSet", "press GameManagers Privacy");
             Assert.True(Managers.Room.SettingsSoba.activeInHierarchy);
             Assert.Contains("Open URL: https://privacy-policy.example/", w.TakeLog());
-            w.Do("toggle SoundToggle on ToogleSound", "toggle PushToggle on TogglePushNotif");
+            w.Do("toggle SoundToggle on", "toggle PushToggle on");
             Assert.Contains("Mixer: MasterVolume = -80", w.TakeLog());
             Assert.Equal(2, PlayerPrefs.GetFloat("Sound1"));
             Assert.Equal("false", PlayerPrefs.GetString("PushNotif"));
             w.Run("press GameManagers QuitSettings");
             Assert.True(Managers.Room.livingRoom.activeInHierarchy);
+            w.Restart();
+            Assert.Contains("Mixer: MasterVolume = -80", w.TakeLog());
+            Assert.True(MicControlC.Instance.isSoundOn.isOn);
+            Assert.True(Managers.Room._PushNotif.isOn);
         }
     }
 
