@@ -202,7 +202,7 @@ public static class Program
             return;
         }
         string rooms = "";
-        foreach (string name in new[] { "livingRoom", "LivingRoom2", "Kitchen", "BedRoom", "WC", "ShowerWc", "Supermarket", "MiniGamesSoba", "SettingsSoba", "Presvlacenje1", "Halloween", "WcPranje", "AgeGeneratorSoba", "ShopPanel", "QuitPanel", "rateMenu", "levelUpCanvas", "OdgledaoVideoPanel", "PareLikeShare", "WheelPanel", "XylophonePanel", "GuitarPanel" })
+        foreach (string name in new[] { "livingRoom", "LivingRoom2", "Kitchen", "BedRoom", "WC", "ShowerWc", "Supermarket", "MiniGamesSoba", "SettingsSoba", "Presvlacenje1", "Halloween", "WcPranje", "AgeGeneratorSoba", "ShopPanel", "InterStitial", "QuitPanel", "rateMenu", "levelUpCanvas", "OdgledaoVideoPanel", "PareLikeShare", "WheelPanel", "XylophonePanel", "GuitarPanel" })
         {
             GameObject go = GameObject.Find(name);
             if (go != null) rooms += (rooms.Length > 0 ? ", " : "") + name;

@@ -8,8 +8,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The host's part of the scenes: builds the objects Unity's scene files would hold and registers
-/// them with the engine stand-in: 0 the splash, 1 the house, 11 the mini game's splash, 12 the mini
-/// game. Objects that several scripts share are set by hand; every other reference the scene would
+/// them with the engine stand-in: 0 the splash, 10 the loading screen, 1 the house, 11 the mini
+/// game's splash, 12 the mini game. Objects that several scripts share are set by hand; every other reference the scene would
 /// set is filled with a fresh blank object by Blanks.
 /// </summary>
 public static class Scenes
@@ -19,6 +19,7 @@ public static class Scenes
     public static void Register()
     {
         Engine.RegisterScene(0, BuildSplash);
+        Engine.RegisterScene(10, BuildLoading);
         Engine.RegisterScene(1, BuildHouse);
         Engine.RegisterScene(11, BuildMiniGameSplash);
         Engine.RegisterScene(12, BuildMiniGame);
@@ -46,9 +47,14 @@ public static class Scenes
 
     static AudioClip Clip(string name) { AudioClip c = (AudioClip)Activator.CreateInstance(typeof(AudioClip), true); c.name = name; return c; }
 
-    // ---- scene 0 ----
+    // ---- scene 0 and 10 ----
 
     static void BuildSplash()
+    {
+        Add<Loading>(Obj("Loading"));
+    }
+
+    static void BuildLoading()
     {
         GameObject splash = Obj("Loading1");
         Loading1 loading = Add<Loading1>(splash);
@@ -123,6 +129,7 @@ public static class Scenes
         room.SettingsSoba = Obj("SettingsSoba", null, false);
         room.Presvlacenje1 = Obj("Presvlacenje1", null, false);
         room.ShowerWc = Obj("ShowerWc", null, false);
+        room.Halloween = Obj("Halloween", null, false);
         room.ShopPanel = Obj("ShopPanel", null, false);
         ui.ShopPanelMain = room.ShopPanel;
         room.QuitPanel = Obj("QuitPanel", null, false);
@@ -180,7 +187,7 @@ public static class Scenes
         lightToggle.Prekidac = room.PrekidacSpavaca = prekidac;
         arrangement.Prekidac = prekidac.gameObject;
         GameObject lampa = Obj("lampa", room.BedRoom);
-        Add<AudioSource>(lampa);
+        Add<AudioSource>(lampa).clip = Clip("Klik");
         Add<LightTogglelampa>(lampa).Prekidac = prekidac;
         Add<palilampu>(Tappable("palilampu", room.BedRoom));
 
@@ -194,6 +201,8 @@ public static class Scenes
         soap.eatCollider = room.eatCollider;
         soap.HeadCollider = room.headCollider;
         arrangement.Sapun = soapGo;
+        room.ZvukKolajder = Tappable("ZvukKolajder", room.ShowerWc, false);
+        room.ZvukKolajder.tag = "Zvuk";
         GameObject shower = Tappable("joint2", room.ShowerWc, false);
         room.Tus = soap.tus = shower;
         Add<AudioSource>(shower).clip = Clip("Voda");
@@ -220,7 +229,7 @@ public static class Scenes
         Add<DragFood>(foodPrefab);
         shelf.foodPrefab = Engine.MakePrefab(foodPrefab);
         shelf.foodShelf = Obj("FoodShelf", room.Supermarket);
-        shelf.drinksShelf = Obj("DrinksShelf", room.Supermarket);
+        shelf.drinksShelf = Obj("DrinksShelf", room.Supermarket, false);
         List<BuyFood> shelfItems = new List<BuyFood>();
         for (int i = 0; i < Foods.Length; i++)
         {
@@ -259,10 +268,11 @@ public static class Scenes
         Add<Image>(Obj("Image", uiItem));
         level.UIItem = Engine.MakePrefab(uiItem);
         level.levelUpCanvas = Obj("levelUpCanvas", null, false);
+        level.ItemsGroupe = Obj("ItemsGroupe", level.levelUpCanvas);
         level.xpSlid = Add<Slider>(Obj("XpSlider"));
 
         // The gift, the wheel, the xylophone and guitar, the microphone.
-        GameObject chest = Obj("Chest");
+        GameObject chest = Obj("Chest", room.livingRoom);
         Gift gift = Add<Gift>(chest);
         gift.Kocka = Add<BoxCollider>(chest);
         room.Gift = chest;
@@ -287,12 +297,12 @@ public static class Scenes
         room._FloatNotif = Add<Toggle>(Obj("FloatToggle"));
         room._FloatNotif.onValueChanged = delegate { room.ToggleFloatNotif(); };
         Add<AudioVisualizer>(mic);
-        Add<lobanja>(Tappable("lobanja", room.livingRoom));
-        Add<tikva>(Tappable("tikva", room.livingRoom));
+        Add<lobanja>(Tappable("lobanja", room.Halloween));
+        Add<tikva>(Tappable("tikva", room.Halloween));
         Add<PandaBije>(Obj("Panda", room.livingRoom));
         GameObject sounds = Obj("Sounds");
         Add<RSoundPlay>(sounds);
-        Add<SettingsSoundPlayer>(sounds);
+        Add<SettingsSoundPlayer>(Obj("SettingsSounds", room.SettingsSoba));
         Add<ZSound2>(sounds);
         Add<SliderSound>(sounds);
         Add<PranjeSound>(sounds);

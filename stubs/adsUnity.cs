@@ -1,7 +1,9 @@
 // Stand-in for the ad service (banners, interstitials and reward videos). Nothing is shown: banner
 // and interstitial calls are logged. No reward video is loaded unless the host's `ads on` or a test
-// sets IMA_rewardVideo; a loaded video is watched at once and hands its reward to the handler its
-// place stands for, on the GameManagers object. Without a network the in-house banners are used.
+// sets IMA_rewardVideo; a loaded video is watched at once and, on a later frame as a service's
+// callback comes, hands its reward to the handler its place stands for, on the GameManagers object.
+// Without a network the in-house banners are used.
+using System.Collections;
 using UnityEngine;
 
 public class adsUnity : MonoBehaviour
@@ -38,6 +40,16 @@ public class adsUnity : MonoBehaviour
 		IMA_rewardVideo = false;
 		Debug.Log("Ads: reward video watched (" + place + ")");
 		string handler = place == "Kupljeno" ? "IDEEEE" : place == "Kupljeno2" ? "IDEEEE2" : place == "Kupljeno3" ? "IDEEEE3" : place == "MainScena" ? "OdgledaoVideo" : null;
-		if (handler != null) GameObject.Find("GameManagers").SendMessage(handler);
+		if (handler != null)
+		{
+			GameObject managers = GameObject.Find("GameManagers");
+			managers.GetComponent<Managers>().StartCoroutine(Reward(managers, handler));
+		}
+	}
+
+	static IEnumerator Reward(GameObject managers, string handler)
+	{
+		yield return null;
+		managers.SendMessage(handler);
 	}
 }

@@ -41,7 +41,7 @@ public class LevelTests
             PlayerPrefs.SetFloat("xp", 99.5f);
             w.Restart();
             Assert.Equal("99.5/100", Managers.Level.percentageText.text);
-            w.Do("tap HeadTouch", "wait 3");
+            w.Do("press GameManagers CloseInterStitial", "tap HeadTouch", "wait 3");
             Assert.Equal(6, Managers.Level.level);
             Assert.Equal(300, Managers.Coin.value);
             w.Do("press GameManagers ExitLevelUpSplash", "tap HeadTouch", "wait 3");

@@ -32,6 +32,20 @@ public class StartTests
     }
 
     [Fact]
+    public void ALaterLaunchShowsTheInterstitialUntilItIsClosed()
+    {
+        using (World w = new World())
+        {
+            w.Restart();
+            Assert.True(Managers.Room.InterStitial.activeInHierarchy);
+            w.Run("tap HeadTouch");
+            Assert.Equal(50, Managers.Player.play.value);
+            w.Run("press GameManagers CloseInterStitial");
+            Assert.False(Managers.Room.InterStitial.activeInHierarchy);
+        }
+    }
+
+    [Fact]
     public void RestartResumesRoomCoinsLevelAndNeeds()
     {
         using (World w = new World())
