@@ -9,8 +9,8 @@ using UnityEngine.UI;
 /// <summary>
 /// The host's part of the scenes: builds the objects Unity's scene files would hold and registers
 /// them with the engine stand-in: 0 the splash, 10 the loading screen, 1 the house, 11 the mini
-/// game's splash, 12 the mini game. Objects that several scripts share are set by hand; every other reference the scene would
-/// set is filled with a fresh blank object by Blanks.
+/// game's splash, 12 the mini game. Objects that several scripts share are set by hand; every
+/// other reference the scene would set is filled with a fresh blank object by Blanks.
 /// </summary>
 public static class Scenes
 {

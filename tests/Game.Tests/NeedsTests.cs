@@ -23,14 +23,15 @@ public class NeedsTests
     {
         using (World w = new World())
         {
+            string Number(GameObject panel) { return panel.transform.GetChild(0).GetComponent<UnityEngine.UI.Text>().text; }
             w.Wait(60);
             RoomManager r = Managers.Room;
             foreach (GameObject panel in new[] { r.playPercentage, r.eatPercentage, r.wcPercentage, r.sleepPercentage })
-                Assert.Equal("44", panel.transform.GetChild(0).GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("44", Number(panel));
             w.Run("tap HeadTouch");
-            Assert.Equal("45", r.playPercentage.transform.GetChild(0).GetComponent<UnityEngine.UI.Text>().text);
+            Assert.Equal("45", Number(r.playPercentage));
             w.Restart();
-            Assert.Equal("45", Managers.Room.playPercentage.transform.GetChild(0).GetComponent<UnityEngine.UI.Text>().text);
+            Assert.Equal("45", Number(Managers.Room.playPercentage));
         }
     }
 
