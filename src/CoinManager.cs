@@ -41,12 +41,13 @@ public class CoinManager : MonoBehaviour , IGameManager {
 
 
 	/// <summary>
-	/// After the delay, Picker.CoinsNumber and Moneyyy.Money are zeroed and the zeros are stored
-	/// under their keys.
+	/// After the delay, the balance that includes Moneyyy.Money is saved under "coins", then
+	/// Picker.CoinsNumber and Moneyyy.Money are zeroed and the zeros are stored under their keys.
 	/// </summary>
 	IEnumerator JustWaithASec(float Time)
 	{
 		yield return new WaitForSeconds(Time);
+		PlayerPrefs.SetInt ("coins", value);
 		Picker.CoinsNumber = 0;
 		Moneyyy.Money = 0;
 

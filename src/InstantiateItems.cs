@@ -54,6 +54,8 @@ public class InstantiateItems : MonoBehaviour
     {
         if (Managers.Arrangement.isActiveArrangment || Managers.Wardrobe.isActiveWarderobe)
         {
+            // An ordinary item is on show now, not a special outfit.
+            SpecialClothes.instance.ChangeSpecialIconFalse();
             Managers.Arrangement._lastInstanciateItemsUsed = this;
             prviKlik = true;
             ShowCurrentItem();

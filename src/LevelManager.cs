@@ -430,7 +430,7 @@ public class LevelManager : MonoBehaviour, IGameManager
                         _UIItemImage.sprite = wallpicturesprite;
                         StvariSpavaca += 1;
                         SpavacaCetka.SetActive(true);
-                        LampaBed.SetActive(true);
+                        SlikeBed.SetActive(true);
                         SpIcon.text = StvariSpavaca.ToString();                      
                         break;
 

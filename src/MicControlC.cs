@@ -180,9 +180,9 @@ public class MicControlC : MonoBehaviour
 
         if (Managers.Player.isAwake == true)
         {
+            Managers.Player.anim.Play("1_idle");
             Managers.Player.anim.Play("25_slusa");
             StartCoroutine(save(0f));
-            Managers.Player.anim.Play("1_idle");
         }
     }
 }

@@ -245,14 +245,20 @@ public class Play : MonoBehaviour
         yield return new WaitForSeconds(0.1f);
     }
 
+    int _stopRun;
+
     /// <summary>
-    /// Holds MikControl.udarac true for five seconds, then clears it no matter what other
-    /// coroutines are running.
+    /// Holds MikControl.udarac true for five seconds after the latest start, then clears it; an
+    /// earlier run that is still waiting leaves it set.
     /// </summary>
     IEnumerator Stop()
     {
+        int run = ++_stopRun;
         MikControl.udarac = true;
         yield return new WaitForSeconds(5f);
-        MikControl.udarac = false;
+        if (run == _stopRun)
+        {
+            MikControl.udarac = false;
+        }
     }
 }

@@ -2776,7 +2776,7 @@ public class RoomManager : MonoBehaviour, IGameManager
     {
         // Back opens the pause panel only when no overlay or secondary room is open. Otherwise
         // each open overlay is closed by the branches below, in this order of priority.
-        if (Input.GetKey(KeyCode.Escape) && !Managers.Arrangement.isActiveArrangment && !Presvlacenje1.activeInHierarchy && !Pare2.activeInHierarchy && !InterStitial.activeInHierarchy && !Supermarket.activeInHierarchy && !Ui.OpenPanel && !Xylophone.IsOpenXyl && !Managers.Arrangement.BuyNowPanel.activeInHierarchy && !OdgledaoVideoPanel.activeInHierarchy && !Managers.Level.levelUpCanvas.activeInHierarchy && !SettingsSoba.activeInHierarchy && !MiniGamesSoba.activeInHierarchy && !Managers.Room.WcPranje.activeInHierarchy && !Managers.Room.ShowerWc.activeInHierarchy && !Managers.Room.Halloween.activeInHierarchy)
+        if (Input.GetKeyDown(KeyCode.Escape) && !Managers.Arrangement.isActiveArrangment && !Presvlacenje1.activeInHierarchy && !Pare2.activeInHierarchy && !InterStitial.activeInHierarchy && !Supermarket.activeInHierarchy && !Ui.OpenPanel && !Xylophone.IsOpenXyl && !Managers.Arrangement.BuyNowPanel.activeInHierarchy && !OdgledaoVideoPanel.activeInHierarchy && !Managers.Level.levelUpCanvas.activeInHierarchy && !SettingsSoba.activeInHierarchy && !MiniGamesSoba.activeInHierarchy && !Managers.Room.WcPranje.activeInHierarchy && !Managers.Room.ShowerWc.activeInHierarchy && !Managers.Room.Halloween.activeInHierarchy)
         {
             OpenPause = true;
             Play.SetActive(false);
@@ -2800,66 +2800,66 @@ public class RoomManager : MonoBehaviour, IGameManager
             QuitPanel.SetActive(true);
             MikControl.settingsOpen = true;
         }
-        else if (Input.GetKey(KeyCode.Escape) && Halloween.activeInHierarchy)
+        else if (Input.GetKeyDown(KeyCode.Escape) && Halloween.activeInHierarchy)
         {
             StartCoroutine("NazadHaloween");
         }
-        else if (Input.GetKey(KeyCode.Escape) && Pare2.activeInHierarchy)
+        else if (Input.GetKeyDown(KeyCode.Escape) && Pare2.activeInHierarchy)
         {
             StartCoroutine("gasiPare2");
             Debug.Log("Gasi li pare2");
 
         }
 
-        else if (Input.GetKey(KeyCode.Escape) && InterStitial.activeInHierarchy)
+        else if (Input.GetKeyDown(KeyCode.Escape) && InterStitial.activeInHierarchy)
         {
             StartCoroutine("CloseInterstitial1");
 
         }
-        else if (Input.GetKey(KeyCode.Escape) && Managers.Arrangement.isActiveArrangment)
+        else if (Input.GetKeyDown(KeyCode.Escape) && Managers.Arrangement.isActiveArrangment)
         {
             StartCoroutine("ClosePresvlacenje");
             Debug.Log("MRSSS1");
         }
-        else if (Input.GetKey(KeyCode.Escape) && Managers.Room.Presvlacenje1.activeInHierarchy)
+        else if (Input.GetKeyDown(KeyCode.Escape) && Managers.Room.Presvlacenje1.activeInHierarchy)
         {
             StartCoroutine("GoToLivingRoom1");
             Debug.Log("MRSSS");
         }
-        else if (Input.GetKey(KeyCode.Escape) && MiniGamesSoba.activeInHierarchy)
+        else if (Input.GetKeyDown(KeyCode.Escape) && MiniGamesSoba.activeInHierarchy)
         {
             StartCoroutine("WaithMiniGames");
         }
-        else if (Input.GetKey(KeyCode.Escape) && SettingsSoba.activeInHierarchy)
+        else if (Input.GetKeyDown(KeyCode.Escape) && SettingsSoba.activeInHierarchy)
         {
             StartCoroutine("WaithSettings");
         }
-        else if (Supermarket.activeInHierarchy && Input.GetKey(KeyCode.Escape))
+        else if (Supermarket.activeInHierarchy && Input.GetKeyDown(KeyCode.Escape))
         {
             StartCoroutine(WaithSupermarket(0.2f));
         }
-        else if (Ui.OpenPanel && Input.GetKey(KeyCode.Escape))
+        else if (Ui.OpenPanel && Input.GetKeyDown(KeyCode.Escape))
         {
             StartCoroutine("WaithNovcici");
         }
-        else if (Input.GetKey(KeyCode.Escape) && Managers.Arrangement.BuyNowPanel.activeInHierarchy)
+        else if (Input.GetKeyDown(KeyCode.Escape) && Managers.Arrangement.BuyNowPanel.activeInHierarchy)
         {
             StartCoroutine(CloseBuy(0.2f));
         }
-        else if (Input.GetKey(KeyCode.Escape) && OdgledaoVideoPanel.activeInHierarchy)
+        else if (Input.GetKeyDown(KeyCode.Escape) && OdgledaoVideoPanel.activeInHierarchy)
         {
             StartCoroutine(CloseNovcici(0.2f));
         }
-        else if (Input.GetKey(KeyCode.Escape) && Managers.Level.levelUpCanvas.activeInHierarchy)
+        else if (Input.GetKeyDown(KeyCode.Escape) && Managers.Level.levelUpCanvas.activeInHierarchy)
         {
             StartCoroutine(CloseNovcici1(0.2f));
         }
-        else if (Input.GetKey(KeyCode.Escape) && Managers.Room.rateMenu.activeInHierarchy)
+        else if (Input.GetKeyDown(KeyCode.Escape) && Managers.Room.rateMenu.activeInHierarchy)
         {
-            StartCoroutine(CloseNovcici1(0.2f));
+            RateLater();
         }
 
-        else if (Input.GetKey(KeyCode.Escape))
+        else if (Input.GetKeyDown(KeyCode.Escape))
         {
             StartCoroutine(gotoWCS(0.1f));
         }
@@ -3136,15 +3136,20 @@ public class RoomManager : MonoBehaviour, IGameManager
             }
         }
     }
+    int _stopRun;
     IEnumerator Stop()
     {
 
 
-        // The flag stays true for 4 s after each start. Runs started by name all share this one
-        // field.
+        // The flag stays true for 4 s after the latest start: an earlier run that is still
+        // waiting leaves it set.
+        int run = ++_stopRun;
         MikControl.udarac = true;
         yield return new WaitForSeconds(4f);
-        MikControl.udarac = false;
+        if (run == _stopRun)
+        {
+            MikControl.udarac = false;
+        }
 
 
     }

@@ -53,7 +53,7 @@ public class Rotatedesno : MonoBehaviour
 				{
 					// When eat value is 95 or more, wider ranges are used and the gaze moves
 					// further.
-					LookingMouse = Camera.main.ScreenPointToRay(Input.mousePosition).GetPoint(10);
+					LookingMouse = Camera.main.ScreenPointToRay(Input.mousePosition).GetPoint(25);
 					float XOfset, YOfffset;
 					XOfset = Mathf.Clamp(LookingMouse.x / 20, -0.14f, 0.004110f);
 					YOfffset = LookingMouse.y / 20;
@@ -79,8 +79,7 @@ public class Rotatedesno : MonoBehaviour
 				}
 				else
 				{
-					// Held drag at high eat value samples 25 units along the ray, but the first
-					// frame samples 10, so the offset can jump after that frame.
+					// At high eat value the first and held frames both sample 25 units along the ray.
 					LookingMouse = Camera.main.ScreenPointToRay(Input.mousePosition).GetPoint(25);
 					float XOfset, YOfffset;
 					XOfset = Mathf.Clamp(LookingMouse.x / 20, -0.14f, 0.004110f);

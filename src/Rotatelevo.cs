@@ -50,8 +50,7 @@ public class Rotatelevo : MonoBehaviour
 			}
 			else
 			{
-				// At high eat value both branches sample 25 units along the ray, unlike the right
-				// eye's first frame.
+				// At high eat value both branches sample 25 units along the ray, as the right eye's do.
 				LookingMouse = Camera.main.ScreenPointToRay(Input.mousePosition).GetPoint(25);
 				float XOfset, YOfffset;
 				XOfset = Mathf.Clamp(LookingMouse.x / 20, -0.14f, 0.004110f);

@@ -59,6 +59,7 @@ public class ShowerController : MonoBehaviour
         }
        
         StopCoroutine("Brojac");
+        if (_retrunToStart != null) StopCoroutine(_retrunToStart);
         _showerSound.Play();
         emit.enableEmission = true;
         image.Play("kapljicestart");
@@ -163,7 +164,7 @@ public class ShowerController : MonoBehaviour
     }
     /// <summary>
     /// Recounts after 1.5 s, once rinsing has had time to hide bubbles. Zero bubbles ends the bath
-    /// and pays 3 coins.
+    /// and pays 3 coins if the pet was soaped since the last one.
     /// </summary>
     IEnumerator ProveriJosJednom()
     {
@@ -185,8 +186,9 @@ public class ShowerController : MonoBehaviour
                 Managers.Player.anim.Play("kupanjac");
 
                 image.Play("kapljice");
-                Soap.KOlkoBalonceta = 0;
-                if (Managers.Player.wc.value <= 100f && Managers.Player.isAwake)
+                // Pays once a bath: the soap count is cleared here, so a rinse with no new soaping
+                // pays nothing.
+                if (Soap.KOlkoBalonceta > 0 && Managers.Player.wc.value <= 100f && Managers.Player.isAwake)
                 {
                     Debug.Log("GDeSI");
                    
@@ -197,6 +199,7 @@ public class ShowerController : MonoBehaviour
 
 
                 }
+                Soap.KOlkoBalonceta = 0;
             }
             else
             {

@@ -48,6 +48,7 @@ public class Soap : MonoBehaviour {
 
 		if(!Managers.Room.ShopPanel.activeInHierarchy){
 			SapunicaRuka = true;
+			if (_retrunToStart != null) StopCoroutine(_retrunToStart);
 
 			if(!Managers.Player.wc.numberTwo)
 			{
@@ -110,7 +111,7 @@ public class Soap : MonoBehaviour {
 
 
 
-				cursorPosition = Camera.main.ScreenToWorldPoint (cursorPoint);
+				cursorPosition = Camera.main.ScreenToWorldPoint (cursorPoint) + _offset;
 
 
 

@@ -81,9 +81,10 @@ public class SpecialClothes : MonoBehaviour
                 _item2 = Instantiate(SpecialList[SelectSpecial].SecondModel);
                 _item2.transform.SetParent(Vrat.transform, false);
                 _Odela.mainTexture = SpecialList[0].Clothes;
-                // This branch has no childCount check, so it throws when GlavaKape has no
-                // children.
-                Destroy(GlavaKape.transform.GetChild(0).gameObject);
+                if (GlavaKape.transform.childCount > 0)
+                {
+                    Destroy(GlavaKape.transform.GetChild(0).gameObject);
+                }
             }
             
         }

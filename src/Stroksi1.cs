@@ -21,7 +21,8 @@ public class Stroksi1 : MonoBehaviour {
 	
 	void Update ()
 	{
-		// Runs every frame; the running flags keep each coroutine from being started twice.
+		// Runs every frame; the running flags keep each coroutine from being started twice and the
+		// two from running at once, so the level falls to 0 and is then filled again.
 		INcDec();
 	}
 	
@@ -33,6 +34,7 @@ public class Stroksi1 : MonoBehaviour {
 		while(StrokaLevel > 0)
 		{
 			StrokaLevel--;
+			StrokaLevelFunc();
 			yield return new WaitForSeconds(DecSpeed);
 		}
 		
@@ -46,6 +48,7 @@ public class Stroksi1 : MonoBehaviour {
 		while(StrokaLevel < 100)
 		{
 			StrokaLevel = 100; 
+			StrokaLevelFunc();
 			
 			yield return new WaitForSeconds(DecSpeed);
 		}
@@ -55,7 +58,7 @@ public class Stroksi1 : MonoBehaviour {
 	
 	public void IncStrokaValue()
 	{
-		if(!incValueRunning)
+		if(!incValueRunning && !decValueRunning)
 		{
 			StartCoroutine(IncValue());	
 		}
@@ -63,7 +66,7 @@ public class Stroksi1 : MonoBehaviour {
 	
 	public void DecWCValue()
 	{
-		if(!decValueRunning)
+		if(!decValueRunning && !incValueRunning)
 		{
 			StartCoroutine(DecValue());	
 		}

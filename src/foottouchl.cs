@@ -40,6 +40,7 @@ public class foottouchl : MonoBehaviour {
                             Managers.Player.anim.SetInteger("Udarci",Brojac);
                             // Keeps MikControl.udarac true for five seconds after a kick; only
                             // this branch sets it, not the bedroom animation.
+                            StopCoroutine("Stop");
                             StartCoroutine("Stop");
                         }
 

@@ -33,6 +33,7 @@ public class rep : MonoBehaviour {
 						Managers.Player.play.IncPlayValue();
 						Managers.Player.anim.Play("Rep");
 						// Started by name, so it can also be stopped by name.
+						StopCoroutine("Stop");
 						StartCoroutine("Stop");
 					}
 				}

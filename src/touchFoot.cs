@@ -46,6 +46,7 @@ public class touchFoot : MonoBehaviour {
 						}
 						Managers.Player.anim.Play("UdaracNogaLeva");
 						Managers.Player.anim.SetInteger("Udarci",Brojac);
+						StopCoroutine("Stop");
 						StartCoroutine("Stop");
 					}
 				}

@@ -53,6 +53,8 @@ namespace UnityEngine
         internal static bool mouseHeld, mouseDown, mouseUp;
         static bool mouseWasHeld;
         internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+        internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> keysWereHeld = new HashSet<KeyCode>();
         static GameObject mouseTarget;
 
         public static GameObject PointerTarget;
@@ -108,6 +110,8 @@ namespace UnityEngine
             focusSent = false;
             mouseHeld = mouseDown = mouseUp = mouseWasHeld = false;
             keys.Clear();
+            keysDown.Clear();
+            keysWereHeld.Clear();
             mouseTarget = null;
             PointerTarget = null;
             QuitRequested = false;
@@ -394,6 +398,11 @@ namespace UnityEngine
             mouseDown = mouseHeld && !mouseWasHeld;
             mouseUp = !mouseHeld && mouseWasHeld;
             mouseWasHeld = mouseHeld;
+            keysDown.Clear();
+            foreach (KeyCode key in keys)
+                if (!keysWereHeld.Contains(key)) keysDown.Add(key);
+            keysWereHeld.Clear();
+            keysWereHeld.UnionWith(keys);
             MouseMessages();
 
             foreach (MonoBehaviour mb in LiveScripts())

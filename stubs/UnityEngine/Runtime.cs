@@ -29,6 +29,7 @@ namespace UnityEngine
         public static bool GetMouseButtonUp(int button) { return button == 0 && Engine.mouseUp; }
         public static bool GetMouseButton(int button) { return button == 0 && Engine.mouseHeld; }
         public static bool GetKey(KeyCode key) { return Engine.keys.Contains(key); }
+        public static bool GetKeyDown(KeyCode key) { return Engine.keysDown.Contains(key); }
     }
 
     public static class Screen

@@ -72,7 +72,8 @@ public class ArrangementTests
     [Fact]
     public void AWatchedVideoUnlocksTheItemForFree()
     {
-        using (World w = new World())
+        // A special outfit is worn: the video still rewards the room item on show.
+        using (World w = new World(true, () => { PlayerPrefs.SetInt("SpecialBroj", 1); PlayerPrefs.SetInt("SelectedSpecial", 1); }))
         {
             Carpet(w, 1);
             w.Do("ads on", "press GameManagers watchtounlock");
@@ -142,6 +143,19 @@ public class SpecialClothesTests
             Assert.Contains("Ads: reward video watched (Kupljeno3)", w.TakeLog());
             Assert.Equal(1, PlayerPrefs.GetInt("1"));
             Assert.Equal(50, Managers.Coin.value);
+        }
+    }
+
+    [Fact]
+    public void AfterAnOutfitPreviewAVideoUnlocksTheHatOnShow()
+    {
+        using (World w = new World())
+        {
+            w.Do("press GameManagers goToPresvlacenje", "press SpecialClothes ChangeSpecialIcon", "press GameManagers WardrobeMode true",
+                "tap Hats", "press GameManagers CallNextItem", "ads on", "press GameManagers watchtounlock");
+            Assert.Contains("Ads: reward video watched (Kupljeno2)", w.TakeLog());
+            Assert.Equal(1, PlayerPrefs.GetInt("wardrobe-hat-2"));
+            Assert.Equal(0, PlayerPrefs.GetInt("1"));
         }
     }
 

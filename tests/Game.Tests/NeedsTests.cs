@@ -36,6 +36,21 @@ public class NeedsTests
     }
 
     [Fact]
+    public void TheWcStrokeLevelFallsAndIsKeptAfterARestart()
+    {
+        using (World w = new World())
+        {
+            w.Run("press GameManagers goToWC");
+            w.Wait(35);
+            int level = Stroksi1.StrokaLevel;
+            Assert.Equal(97, level);
+            // The next start opens in the WC again and goes on falling from the saved level.
+            w.Restart();
+            Assert.Equal(level - 1, Stroksi1.StrokaLevel);
+        }
+    }
+
+    [Fact]
     public void ANeedStopsFallingAtZero()
     {
         using (World w = new World())
@@ -157,6 +172,9 @@ public class BathTests
             w.Wait(2);
             Assert.Equal(coins + 6, Managers.Coin.value);
             Assert.Equal(0, Soap.KOlkoBalonceta);
+            // Once the bath is over, using the shower again pays nothing more.
+            w.Do("tap joint2", "wait 2", "tap joint2", "wait 2");
+            Assert.Equal(coins + 6, Managers.Coin.value);
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -43,9 +44,16 @@ public class RoomTests
     {
         using (World w = new World())
         {
-            w.Do("press GameManagers goToKitchen", "press GameManagers goToSupermarket", "key Escape", "wait 1");
+            w.Do("press GameManagers goToKitchen", "press GameManagers goToSupermarket");
+            w.TakeLog();
+            // The back key stays down for a few frames: one press goes back once.
+            Engine.SetKey(KeyCode.Escape, true);
+            for (int i = 0; i < 4; i++) Engine.Step();
+            Engine.SetKey(KeyCode.Escape, false);
+            w.Wait(1);
             Assert.True(Managers.Room.Kitchen.activeInHierarchy);
             Assert.False(Managers.Room.Supermarket.activeInHierarchy);
+            Assert.Single(Regex.Matches(w.TakeLog(), "interstitial KujnaLok"));
         }
     }
 }

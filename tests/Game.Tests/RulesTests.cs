@@ -16,6 +16,19 @@ public class CoinTests
             Assert.Equal(75, Managers.Coin.value);
         }
     }
+
+    [Fact]
+    public void MoneyAddedAtStartupIsKeptAfterARestart()
+    {
+        using (World w = new World(true, () => Moneyyy.Money = 20))
+        {
+            Assert.Equal(70, Managers.Coin.value);
+            w.Wait(1);
+            Assert.Equal(0, Moneyyy.Money);
+            w.Restart();
+            Assert.Equal(70, Managers.Coin.value);
+        }
+    }
 }
 
 public class LevelTests
@@ -29,6 +42,21 @@ public class LevelTests
             w.Wait(3);
             Assert.Equal(2, Managers.Level.level);
             Assert.Equal("0/40", Managers.Level.percentageText.text);
+        }
+    }
+
+    [Fact]
+    public void ALevelUnlocksTheIconsOfItsItems()
+    {
+        using (World w = new World())
+        {
+            PlayerPrefs.SetInt("level", 2);
+            PlayerPrefs.SetFloat("xp", 39.5f);
+            w.Restart();
+            w.Do("press GameManagers CloseInterStitial", "tap HeadTouch", "wait 3");
+            Assert.Equal(3, Managers.Level.level);
+            Assert.True(Managers.Level.SlikeBed.activeSelf);
+            Assert.False(Managers.Level.LampaBed.activeSelf);
         }
     }
 
