@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
 /// <summary>
-/// Only Light is required, but an AudioSource must also be present for _toogleSound.
+/// Only Light is required, but an AudioSource must also be present for _toggleSound.
 /// </summary>
 [RequireComponent(typeof(Light))]
 
@@ -10,7 +10,7 @@ public class LightToggle : MonoBehaviour {
 	public Light[] moreLights;
 	private Light lightToToggle;
 	private Animator _anim;
-	private AudioSource _toogleSound;
+	private AudioSource _toggleSound;
 	public GameObject BlackScreen;
 	public GameObject Vatra;
 	public Toggle Prekidac;
@@ -22,7 +22,7 @@ public class LightToggle : MonoBehaviour {
 	{
 		lightToToggle = GetComponent<Light>();
 		
-		_toogleSound = GetComponent<AudioSource>();
+		_toggleSound = GetComponent<AudioSource>();
 		
 		
 	}
@@ -51,7 +51,7 @@ public class LightToggle : MonoBehaviour {
 		if (lightToToggle.enabled) {
 			StartCoroutine ("Stop");
 			Managers.Room.AnimacijaSpavacaSpava ();
-			_toogleSound.Play ();	
+			_toggleSound.Play ();	
 			lightToToggle.enabled = false;
 			Managers.Player.isAwake = false;
 			Managers.Player.sleep.IncSleepValue ();
@@ -63,7 +63,7 @@ public class LightToggle : MonoBehaviour {
 		} else {
 			StartCoroutine ("Stop");
 			Managers.Room.AnimacijaSpavacaBudanDugme ();
-			_toogleSound.Play ();
+			_toggleSound.Play ();
 			Managers.Room.DestroyZEf ();
 			Managers.Room.Cancel ();
 			lightToToggle.enabled = true;
@@ -92,7 +92,7 @@ public class LightToggle : MonoBehaviour {
 	{
 		daljekliknuto = true;
 		Managers.Room.PrstSpavacaDugme.SetActive (false);
-		_toogleSound.Play ();
+		_toggleSound.Play ();
 		adsUnity.ShowInterstitial ("PrekidacZaLampuLok");
 		if (Prekidac.isOn) {
 			StartCoroutine ("Stop");

@@ -9,7 +9,7 @@ public class LightTogglelampa : MonoBehaviour {
 	public Light[] moreLights;
 	private Light lightToToggle;
 	private Animator _anim;
-	private AudioSource _toogleSound;
+	private AudioSource _toggleSound;
 	public GameObject BlackScreen;
 	public GameObject Vatra;
 	public Toggle Prekidac;
@@ -21,7 +21,7 @@ public class LightTogglelampa : MonoBehaviour {
 	{
 		lightToToggle = GetComponent<Light>();
 
-		_toogleSound = GetComponent<AudioSource>();
+		_toggleSound = GetComponent<AudioSource>();
 
 
 	}
@@ -51,7 +51,7 @@ public class LightTogglelampa : MonoBehaviour {
 		adsUnity.ShowInterstitial ("LampaSpavacaSobaLok");
 		if (lightToToggle.enabled) {
 			Managers.Room.AnimacijaSpavacaSpava ();
-			_toogleSound.Play ();	
+			_toggleSound.Play ();	
 			lightToToggle.enabled = false;
 			Managers.Player.isAwake = false;
 			Managers.Player.sleep.IncSleepValue ();
@@ -63,7 +63,7 @@ public class LightTogglelampa : MonoBehaviour {
 			PlayerPrefs.Save ();
 		} else {
 			Managers.Room.AnimacijaSpavacaBudanDugme ();
-			_toogleSound.Play ();
+			_toggleSound.Play ();
 			Managers.Room.DestroyZEf ();
 			Managers.Room.Cancel ();
 			lightToToggle.enabled = true;
@@ -85,7 +85,7 @@ public class LightTogglelampa : MonoBehaviour {
 	{
 		daljekliknuto = true;
 		Managers.Room.PrstSpavacaDugme.SetActive (false);
-		_toogleSound.Play ();
+		_toggleSound.Play ();
 		adsUnity.ShowInterstitial ("PrekidacZaLampuLok");
 		if (Prekidac.isOn) {
 			lightToToggle.enabled = false;

@@ -12,7 +12,7 @@ public class RotateEyes : MonoBehaviour
     public float retrunSpeed = 1.3f;
 
     public Vector3 _startPosition;
-    private Coroutine _retrunToStart;
+    private Coroutine _returnToStart;
     public bool myState;
     public Vector3 originalrotation;
     public Quaternion StartPosition;

@@ -36,15 +36,15 @@ public class Rotatedesno : MonoBehaviour
 				if (Managers.Player.eat.value < 95f)
 				{
 					LookingMouse = Camera.main.ScreenPointToRay(Input.mousePosition).GetPoint(10);
-					float XOfset, YOfffset;
+					float XOffset, YOffset;
 					// Example: pointer x = -1 gives -0.05, kept within [-0.13, 0.00111]; adding
 					// 0.0922 gives 0.042, which the second clamp caps at 0.03.
-					XOfset = Mathf.Clamp(LookingMouse.x / 20, -0.13f, 0.001110f);
-					YOfffset = LookingMouse.y / 20;
+					XOffset = Mathf.Clamp(LookingMouse.x / 20, -0.13f, 0.001110f);
+					YOffset = LookingMouse.y / 20;
 
 					// y is negated, so moving the pointer up lowers the texture offset; the range
 					// is [-0.05111, 0.07].
-					float offset1 = Mathf.Clamp(XOfset + 0.09218267f, -0.13f, 0.03f), offset2 = Mathf.Clamp(-(YOfffset + 0.0065f), -0.05111f, 0.07f);
+					float offset1 = Mathf.Clamp(XOffset + 0.09218267f, -0.13f, 0.03f), offset2 = Mathf.Clamp(-(YOffset + 0.0065f), -0.05111f, 0.07f);
 
 					materijal.SetTextureOffset("_MainTex", new Vector2(offset1, offset2));
 
@@ -54,11 +54,11 @@ public class Rotatedesno : MonoBehaviour
 					// When eat value is 95 or more, wider ranges are used and the gaze moves
 					// further.
 					LookingMouse = Camera.main.ScreenPointToRay(Input.mousePosition).GetPoint(25);
-					float XOfset, YOfffset;
-					XOfset = Mathf.Clamp(LookingMouse.x / 20, -0.14f, 0.004110f);
-					YOfffset = LookingMouse.y / 20;
+					float XOffset, YOffset;
+					XOffset = Mathf.Clamp(LookingMouse.x / 20, -0.14f, 0.004110f);
+					YOffset = LookingMouse.y / 20;
 
-					float offset1 = Mathf.Clamp(XOfset + 0.09218267f, -0.14f, 0.06f), offset2 = Mathf.Clamp(-(YOfffset + 0.0065f), -0.12111f, 0.1f);
+					float offset1 = Mathf.Clamp(XOffset + 0.09218267f, -0.14f, 0.06f), offset2 = Mathf.Clamp(-(YOffset + 0.0065f), -0.12111f, 0.1f);
 					materijal.SetTextureOffset("_MainTex", new Vector2(offset1, offset2));
 				}
 
@@ -69,11 +69,11 @@ public class Rotatedesno : MonoBehaviour
 				if (Managers.Player.eat.value < 95f)
 				{
 					LookingMouse = Camera.main.ScreenPointToRay(Input.mousePosition).GetPoint(10);
-					float XOfset, YOfffset;
-					XOfset = Mathf.Clamp(LookingMouse.x / 20, -0.13f, 0.001110f);
-					YOfffset = LookingMouse.y / 20;
+					float XOffset, YOffset;
+					XOffset = Mathf.Clamp(LookingMouse.x / 20, -0.13f, 0.001110f);
+					YOffset = LookingMouse.y / 20;
 
-					float offset1 = Mathf.Clamp(XOfset + 0.09218267f, -0.13f, 0.03f), offset2 = Mathf.Clamp(-(YOfffset + 0.0065f), -0.05111f, 0.07f);
+					float offset1 = Mathf.Clamp(XOffset + 0.09218267f, -0.13f, 0.03f), offset2 = Mathf.Clamp(-(YOffset + 0.0065f), -0.05111f, 0.07f);
 
 					materijal.SetTextureOffset("_MainTex", new Vector2(offset1, offset2));
 				}
@@ -81,11 +81,11 @@ public class Rotatedesno : MonoBehaviour
 				{
 					// At high eat value the first and held frames both sample 25 units along the ray.
 					LookingMouse = Camera.main.ScreenPointToRay(Input.mousePosition).GetPoint(25);
-					float XOfset, YOfffset;
-					XOfset = Mathf.Clamp(LookingMouse.x / 20, -0.14f, 0.004110f);
-					YOfffset = LookingMouse.y / 20;
+					float XOffset, YOffset;
+					XOffset = Mathf.Clamp(LookingMouse.x / 20, -0.14f, 0.004110f);
+					YOffset = LookingMouse.y / 20;
 
-					float offset1 = Mathf.Clamp(XOfset + 0.09218267f, -0.14f, 0.06f), offset2 = Mathf.Clamp(-(YOfffset + 0.0065f), -0.12111f, 0.1f);
+					float offset1 = Mathf.Clamp(XOffset + 0.09218267f, -0.14f, 0.06f), offset2 = Mathf.Clamp(-(YOffset + 0.0065f), -0.12111f, 0.1f);
 					materijal.SetTextureOffset("_MainTex", new Vector2(offset1, offset2));
 				}
 

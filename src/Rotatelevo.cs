@@ -35,13 +35,13 @@ public class Rotatelevo : MonoBehaviour
 			if (Managers.Player.eat.value < 95f)
 			{
 				LookingMouse = Camera.main.ScreenPointToRay(Input.mousePosition).GetPoint(10);
-				float XOfset, YOfffset;
-				XOfset = Mathf.Clamp(LookingMouse.x / 20, -0.13f, 0.001110f);
-				YOfffset = LookingMouse.y / 20;
+				float XOffset, YOffset;
+				XOffset = Mathf.Clamp(LookingMouse.x / 20, -0.13f, 0.001110f);
+				YOffset = LookingMouse.y / 20;
 
 				// Only here the outer clamp floor is -0.15, not -0.13 as in the held branch, so
 				// first and later frames can differ.
-				float offset1 = Mathf.Clamp(XOfset + 0.09218267f, -0.15f, 0.03f), offset2 = Mathf.Clamp(-(YOfffset + 0.0065f), -0.05111f, 0.07f);
+				float offset1 = Mathf.Clamp(XOffset + 0.09218267f, -0.15f, 0.03f), offset2 = Mathf.Clamp(-(YOffset + 0.0065f), -0.05111f, 0.07f);
 
 
 				// The x offset is negated to mirror the right eye; e.g. an offset1 of 0.03 becomes
@@ -52,11 +52,11 @@ public class Rotatelevo : MonoBehaviour
 			{
 				// At high eat value both branches sample 25 units along the ray, as the right eye's do.
 				LookingMouse = Camera.main.ScreenPointToRay(Input.mousePosition).GetPoint(25);
-				float XOfset, YOfffset;
-				XOfset = Mathf.Clamp(LookingMouse.x / 20, -0.14f, 0.004110f);
-				YOfffset = LookingMouse.y / 20;
+				float XOffset, YOffset;
+				XOffset = Mathf.Clamp(LookingMouse.x / 20, -0.14f, 0.004110f);
+				YOffset = LookingMouse.y / 20;
 
-				float offset1 = Mathf.Clamp(XOfset + 0.09218267f, -0.14f, 0.06f), offset2 = Mathf.Clamp(-(YOfffset + 0.0065f), -0.12111f, 0.1f);
+				float offset1 = Mathf.Clamp(XOffset + 0.09218267f, -0.14f, 0.06f), offset2 = Mathf.Clamp(-(YOffset + 0.0065f), -0.12111f, 0.1f);
 
 				materijal.SetTextureOffset("_MainTex", new Vector2(-1f * offset1, offset2));
 			}
@@ -67,22 +67,22 @@ public class Rotatelevo : MonoBehaviour
 			if (Managers.Player.eat.value < 95f)
 			{
 				LookingMouse = Camera.main.ScreenPointToRay(Input.mousePosition).GetPoint(10);
-				float XOfset, YOfffset;
-				XOfset = Mathf.Clamp(LookingMouse.x / 20, -0.13f, 0.001110f);
-				YOfffset = LookingMouse.y / 20;
+				float XOffset, YOffset;
+				XOffset = Mathf.Clamp(LookingMouse.x / 20, -0.13f, 0.001110f);
+				YOffset = LookingMouse.y / 20;
 
-				float offset1 = Mathf.Clamp(XOfset + 0.09218267f, -0.13f, 0.03f), offset2 = Mathf.Clamp(-(YOfffset + 0.0065f), -0.05111f, 0.07f);
+				float offset1 = Mathf.Clamp(XOffset + 0.09218267f, -0.13f, 0.03f), offset2 = Mathf.Clamp(-(YOffset + 0.0065f), -0.05111f, 0.07f);
 
 				materijal.SetTextureOffset("_MainTex", new Vector2(-1f * offset1, offset2));
 			}
 			else
 			{
 				LookingMouse = Camera.main.ScreenPointToRay(Input.mousePosition).GetPoint(25);
-				float XOfset, YOfffset;
-				XOfset = Mathf.Clamp(LookingMouse.x / 20, -0.14f, 0.004110f);
-				YOfffset = LookingMouse.y / 20;
+				float XOffset, YOffset;
+				XOffset = Mathf.Clamp(LookingMouse.x / 20, -0.14f, 0.004110f);
+				YOffset = LookingMouse.y / 20;
 
-				float offset1 = Mathf.Clamp(XOfset + 0.09218267f, -0.14f, 0.06f), offset2 = Mathf.Clamp(-(YOfffset + 0.0065f), -0.12111f, 0.1f);
+				float offset1 = Mathf.Clamp(XOffset + 0.09218267f, -0.14f, 0.06f), offset2 = Mathf.Clamp(-(YOffset + 0.0065f), -0.12111f, 0.1f);
 				materijal.SetTextureOffset("_MainTex", new Vector2(-1f * offset1, offset2));
 			}
 		}

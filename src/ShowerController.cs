@@ -17,7 +17,7 @@ public class ShowerController : MonoBehaviour
     Vector3 _startPosition;
     Vector3 _screenPoint;
 
-    Coroutine _retrunToStart;
+    Coroutine _returnToStart;
     float _removeCNT;
     private AudioSource _showerSound;
     public GameObject Unistivac;
@@ -59,7 +59,7 @@ public class ShowerController : MonoBehaviour
         }
        
         StopCoroutine("Brojac");
-        if (_retrunToStart != null) StopCoroutine(_retrunToStart);
+        if (_returnToStart != null) StopCoroutine(_returnToStart);
         _showerSound.Play();
         emit.enableEmission = true;
         image.Play("kapljicestart");
@@ -140,7 +140,7 @@ public class ShowerController : MonoBehaviour
         _showerSound.Stop();
         emit.enableEmission = false;
 
-        _retrunToStart = StartCoroutine(MoveFromTo(gameObject.transform, gameObject.transform.position, _startPosition, retrunSpeed));
+        _returnToStart = StartCoroutine(MoveFromTo(gameObject.transform, gameObject.transform.position, _startPosition, retrunSpeed));
         soap.RestSphereList();
         ParticleCollider._ParticleCollider = false;
         ShowerBAck();

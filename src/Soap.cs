@@ -25,7 +25,7 @@ public class Soap : MonoBehaviour {
 	private Vector3 _screenPoint;
 	private Vector3 _offset;
 
-	private Coroutine _retrunToStart;
+	private Coroutine _returnToStart;
 	private List<GameObject> _sopeSpheres;
 	private float _instantiateCNT;
 
@@ -48,7 +48,7 @@ public class Soap : MonoBehaviour {
 
 		if(!Managers.Room.ShopPanel.activeInHierarchy){
 			SapunicaRuka = true;
-			if (_retrunToStart != null) StopCoroutine(_retrunToStart);
+			if (_returnToStart != null) StopCoroutine(_returnToStart);
 
 			if(!Managers.Player.wc.numberTwo)
 			{
@@ -130,7 +130,7 @@ public class Soap : MonoBehaviour {
 			SapunicaRuka = false;
 			_soapSound.Stop();
 
-			_retrunToStart = StartCoroutine(MoveFromTo(gameObject.transform, gameObject.transform.position, _startPosition, retrunSpeed));
+			_returnToStart = StartCoroutine(MoveFromTo(gameObject.transform, gameObject.transform.position, _startPosition, retrunSpeed));
 
 			playCollider.SetActive(true);
 			eatCollider.SetActive(true);

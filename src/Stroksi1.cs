@@ -23,7 +23,7 @@ public class Stroksi1 : MonoBehaviour {
 	{
 		// Runs every frame; the running flags keep each coroutine from being started twice and the
 		// two from running at once, so the level falls to 0 and is then filled again.
-		INcDec();
+		IncDec();
 	}
 	
 	IEnumerator DecValue()
@@ -72,7 +72,7 @@ public class Stroksi1 : MonoBehaviour {
 		}
 	}
 	
-	void INcDec()
+	void IncDec()
 	{
 		DecWCValue();
 		IncStrokaValue();
