@@ -811,15 +811,15 @@ public class ArrangementManager : MonoBehaviour, IGameManager
 	}
 
 	/// <summary>
-	/// Plays the icon click and room sound, then waits Time seconds before entering. EnterArangment
+	/// Plays the icon click and room sound, then waits time seconds before entering. EnterArangment
 	/// passes 0.
 	/// </summary>
-	IEnumerator IconClick(float Time)
+	IEnumerator IconClick(float time)
 	{
 		ArangmentIcon.Play("klikCetka");
 		Managers.Room.GlobalAudioSource.clip = Managers.Room.NexTRoom;
 		Managers.Room.GlobalAudioSource.Play ();
-		yield return new WaitForSeconds(Time);
+		yield return new WaitForSeconds(time);
 		ArrangementMode(true);
 	}
 

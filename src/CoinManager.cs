@@ -44,9 +44,9 @@ public class CoinManager : MonoBehaviour , IGameManager {
 	/// After the delay, the balance that includes Moneyyy.Money is saved under "coins", then
 	/// Picker.CoinsNumber and Moneyyy.Money are zeroed and the zeros are stored under their keys.
 	/// </summary>
-	IEnumerator JustWaithASec(float Time)
+	IEnumerator JustWaithASec(float time)
 	{
-		yield return new WaitForSeconds(Time);
+		yield return new WaitForSeconds(time);
 		PlayerPrefs.SetInt ("coins", value);
 		Picker.CoinsNumber = 0;
 		Moneyyy.Money = 0;

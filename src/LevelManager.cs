@@ -264,9 +264,9 @@ public class LevelManager : MonoBehaviour, IGameManager
             for (int i = 0; i < _levels[level - 1].Items.Count; ++i)
             {
 
-                GameObject tmp = Instantiate(UIItem);
-                _UIItemText = tmp.transform.FindChild("Text").GetComponent<Text>();
-                _UIItemImage = tmp.transform.FindChild("Image").GetComponent<Image>();
+                GameObject entry = Instantiate(UIItem);
+                _UIItemText = entry.transform.FindChild("Text").GetComponent<Text>();
+                _UIItemImage = entry.transform.FindChild("Image").GetComponent<Image>();
 
                 _UIItemText.text = _levels[level - 1].Items[i].Title.ToString();
 
@@ -497,9 +497,9 @@ public class LevelManager : MonoBehaviour, IGameManager
                         break;
                 }
 
-                tmp.transform.SetParent(ItemsGroupe.transform, false);
+                entry.transform.SetParent(ItemsGroupe.transform, false);
                 // Entries are collected here so ExitLevelUpSplash can destroy them.
-                _destroyOnExit.Add(tmp);
+                _destroyOnExit.Add(entry);
                 yield return new WaitForSeconds(0.5f);
             }
         }

@@ -2724,12 +2724,12 @@ public class RoomManager : MonoBehaviour, IGameManager
     }
     public void DestroyZEf()
     {
-        GameObject[] zz = GameObject.FindGameObjectsWithTag("ZZZ");
-        if (zz != null)
+        GameObject[] zEffects = GameObject.FindGameObjectsWithTag("ZZZ");
+        if (zEffects != null)
         {
-            foreach (GameObject burg in zz)
+            foreach (GameObject zEffect in zEffects)
             {
-                Destroy(burg);
+                Destroy(zEffect);
             }
         }
 

@@ -50,10 +50,10 @@ public class ShowerController : MonoBehaviour
 
         // For example, a last reward at 50 and a current value of 95 gives a difference of 45,
         // which is above 40 and re-enables coins.
-        float pom = Mathf.Abs(Managers.Player.wc.value - WcBroj);
-        Debug.Log(pom + "BRojRacunaj");
+        float wcChange = Mathf.Abs(Managers.Player.wc.value - WcBroj);
+        Debug.Log(wcChange + "BRojRacunaj");
 
-        if (pom > 40)
+        if (wcChange > 40)
         {
             MozeNovcici = false;
         }
@@ -88,10 +88,10 @@ public class ShowerController : MonoBehaviour
             cursorPosition.y = Mathf.Clamp(cursorPosition.y, 5f, 9f);
             cursorPosition.x = Mathf.Clamp(cursorPosition.x, -5.79f, 1f);
             transform.position = cursorPosition;
-            int pom = 0;
-            pom = UnityEngine.Random.Range(0, 10);
+            int roll = 0;
+            roll = UnityEngine.Random.Range(0, 10);
             // On about 3 drag frames in 10, spawns a Unistivac at the head's position.
-            if (pom < 3)
+            if (roll < 3)
             {
                 Instantiate(Unistivac, new Vector3(cursorPosition.x, cursorPosition.y, -4.6f), Quaternion.identity);
             }
@@ -148,9 +148,9 @@ public class ShowerController : MonoBehaviour
         // The final count includes only bubbles whose renderer is still enabled.
         BrojacSapun = 0;
         respown = GameObject.FindGameObjectsWithTag("sope-sphere");
-        foreach (GameObject dugme in respown)
+        foreach (GameObject balon in respown)
         {
-            if (dugme.GetComponent<MeshRenderer>().enabled)
+            if (balon.GetComponent<MeshRenderer>().enabled)
             {
                 BrojacSapun++;
             }
@@ -171,9 +171,9 @@ public class ShowerController : MonoBehaviour
         yield return new WaitForSeconds(1.5f);
         BrojacSapun = 0;
         respown = GameObject.FindGameObjectsWithTag("sope-sphere");
-        foreach (GameObject dugme in respown)
+        foreach (GameObject balon in respown)
         {
-            if (dugme.GetComponent<MeshRenderer>().enabled)
+            if (balon.GetComponent<MeshRenderer>().enabled)
             {
                 BrojacSapun++;
             }

@@ -152,9 +152,9 @@ public class Ui : MonoBehaviour
     /// are separate ifs, not else-ifs, so if several rooms are active the later blocks overwrite
     /// the earlier ones.
     /// </summary>
-    IEnumerator Close(float Time)
+    IEnumerator Close(float time)
     {
-        yield return new WaitForSeconds(Time);
+        yield return new WaitForSeconds(time);
 
         if (!Managers.Room.Presvlacenje1.activeInHierarchy)
         {
