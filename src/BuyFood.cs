@@ -41,7 +41,7 @@ public class BuyFood : MonoBehaviour {
 						// copy takes this item's look. The prefab keeps it until the next
 						// purchase.
 						_foodPrefab.GetComponent<Renderer> ().material = _newFoodMaterial;
-						_foodCopy = Instantiate (_foodPrefab, _instantiatePosition, _instantiateRotation) as GameObject;
+						_foodCopy = Instantiate (_foodPrefab, _instantiatePosition, _instantiateRotation);
 						GlobalSource.clip = MoneyIma;
 						GlobalSource.Play ();
 						Managers.FoodShelf.foodInCart.Add (_foodCopy);
@@ -67,7 +67,7 @@ public class BuyFood : MonoBehaviour {
 					_newFoodMaterial.CopyPropertiesFromMaterial (GetComponent<Renderer> ().material);
 					_newFoodMaterial.mainTexture = GetComponent<Renderer> ().material.mainTexture;
 					_foodPrefab.GetComponent<Renderer> ().material = _newFoodMaterial;
-					_foodCopy = Instantiate (_foodPrefab, _instantiatePosition, _instantiateRotation) as GameObject;
+					_foodCopy = Instantiate (_foodPrefab, _instantiatePosition, _instantiateRotation);
 					GlobalSource.clip = MoneyIma;
 					GlobalSource.Play ();
 					Managers.FoodShelf.foodInCart.Add (_foodCopy);

@@ -268,7 +268,7 @@ public class LevelManager : MonoBehaviour, IGameManager
                 _UIItemText = entry.transform.FindChild("Text").GetComponent<Text>();
                 _UIItemImage = entry.transform.FindChild("Image").GetComponent<Image>();
 
-                _UIItemText.text = _levels[level - 1].Items[i].Title.ToString();
+                _UIItemText.text = _levels[level - 1].Items[i].Title;
 
                 switch (_levels[level-1].Items[i].ID.Split('-')[1])
                 {

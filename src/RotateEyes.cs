@@ -27,8 +27,6 @@ public class RotateEyes : MonoBehaviour
                 // Takes the point 2 units along the pointer ray, then flattens it to z = 0 as the
                 // look target.
                 LookingMouse = Camera.main.ScreenPointToRay(Input.mousePosition).GetPoint(2);
-                // nextros is computed but never read.
-                Vector3 nextros = new Vector3((LookingMouse.x * 6f), LookingMouse.y / 12, 32);
                 lookingObj.LookAt(new Vector3(LookingMouse.x, LookingMouse.y, 0));
             }
         }

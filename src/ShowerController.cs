@@ -88,8 +88,7 @@ public class ShowerController : MonoBehaviour
             cursorPosition.y = Mathf.Clamp(cursorPosition.y, 5f, 9f);
             cursorPosition.x = Mathf.Clamp(cursorPosition.x, -5.79f, 1f);
             transform.position = cursorPosition;
-            int roll = 0;
-            roll = UnityEngine.Random.Range(0, 10);
+            int roll = UnityEngine.Random.Range(0, 10);
             // On about 3 drag frames in 10, spawns a Unistivac at the head's position.
             if (roll < 3)
             {

@@ -105,8 +105,6 @@ public class Soap : MonoBehaviour {
 					_instantiateCNT = 3; 
 				}
 				Vector3 cursorPosition = Camera.main.ScreenToWorldPoint (cursorPoint) + _offset;
-				float x = cursorPosition.x;
-				float y = cursorPosition.y;
 				cursorPoint = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, _screenPoint.z);
 
 
