@@ -51,8 +51,8 @@ public class DatabaseManager : MonoBehaviour, IGameManager
 
         for (int i = 0; i < foodsData.Count; i++)
         {
-            JsonData f = foodsData[i];
-            foods.Add(new Food((string)f["id"], (string)f["title"], (int)f["level"], (int)f["price"], (int)f["restors"], (int)f["shelf"]));
+            JsonData foodData = foodsData[i];
+            foods.Add(new Food((string)foodData["id"], (string)foodData["title"], (int)foodData["level"], (int)foodData["price"], (int)foodData["restors"], (int)foodData["shelf"]));
         }
 
         return foods;
@@ -79,12 +79,12 @@ public class DatabaseManager : MonoBehaviour, IGameManager
 
         for (int i = 0; i < itemsData.Count; i++)
         {
-            JsonData it = itemsData[i];
-            if ((string)it["id"] == id)
+            JsonData itemData = itemsData[i];
+            if ((string)itemData["id"] == id)
             {
-                Item item = new Item((string)it["id"], (string)it["title"]);
-                item.LevelUnlock = (int)it["level"];
-                item.Price = (int)it["price"];
+                Item item = new Item((string)itemData["id"], (string)itemData["title"]);
+                item.LevelUnlock = (int)itemData["level"];
+                item.Price = (int)itemData["price"];
                 return item;
             }
         }
